@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using ProtoBuf;
 
 namespace Settings.Server.Grpc.Client.Contracts.Models;
@@ -16,5 +17,5 @@ public record GetValueRequest
     /// </summary>
     [ProtoMember(4)] public int? Version { get; init; }
 
-    [ProtoMember(5)] public bool MergeHierarchy { get; init; } = true;
+    [ProtoMember(5), DefaultValue(true)] public bool MergeHierarchy { get; init; } = true;
 }
